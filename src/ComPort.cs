@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
+
+namespace ATSCPI
+{
+    // The meter's SCPI link: one '\n'-terminated line per command or reply.
+    public class ComPort
+    {
+        public enum eCOM_STATUS
+        {
+            COM_STATUS_OK,
+            COM_STATUS_ERR_OPEN,
+            COM_STATUS_ERR_CONF,
+            COM_STATUS_ERR_OFFLINE
+        }
+
+        public SerialPort m_port = new SerialPort();
+        public List<string> sPortList = new List<string>();
+        public string m_sPort = "";
+        public int m_nBaud = 0;
+        public string m_sModel = "";
+        public string m_sMeterRev = "";
+        public string mode = "Offline";
+        public string iis = "";
+        public bool m_ReceiveEventFlag = true;
+        public string m_sRead = "";
+
+        public void EnumPorts()
+        {
+            sPortList.Clear();
+            sPortList.AddRange(SerialPort.GetPortNames());
+            sPortList.Sort();
+        }
+
+        public eCOM_STATUS Init(string sPort, int nBaud)
+        {
+            Close();
+            try
+            {
+                m_port.PortName = sPort;
+                m_port.BaudRate = nBaud;
+                m_port.NewLine = "\n";
+                m_port.ReadTimeout = 1000;
+                m_port.WriteTimeout = 1000;
+            }
+            catch (ArgumentException)
+            {
+                return eCOM_STATUS.COM_STATUS_ERR_CONF;
+            }
+            try
+            {
+                m_port.Open();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return eCOM_STATUS.COM_STATUS_ERR_OPEN;
+            }
+            m_sPort = sPort;
+            m_nBaud = nBaud;
+            string[] sIdn = SendCommandA("*IDN?", 50).Split(',');
+            if (sIdn.Length < 4)
+            {
+                Close();
+                mode = "Offline";
+                return eCOM_STATUS.COM_STATUS_ERR_OFFLINE;
+            }
+            m_sModel = sIdn[1].Trim();
+            m_sMeterRev = sIdn[3].Trim();
+            mode = "Online";
+            return eCOM_STATUS.COM_STATUS_OK;
+        }
+
+        public bool IsOpen()
+        {
+            return m_port.IsOpen;
+        }
+
+        public void Close()
+        {
+            if (m_port.IsOpen)
+            {
+                m_port.Close();
+            }
+        }
+
+        public void SendData(string sCmd, int nDelay)
+        {
+            try
+            {
+                m_port.WriteLine(sCmd);
+                Thread.Sleep(nDelay);
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is IOException || ex is TimeoutException)
+            {
+                mode = "error";
+            }
+        }
+
+        public string SendCommandA(string sQuery, int nDelay)
+        {
+            try
+            {
+                m_port.DiscardInBuffer();
+                m_port.WriteLine(sQuery);
+                Thread.Sleep(nDelay);
+                return m_port.ReadLine().Trim();
+            }
+            catch (Exception ex) when (ex is InvalidOperationException || ex is IOException || ex is TimeoutException)
+            {
+                mode = "error";
+                return "error";
+            }
+        }
+
+        public void set527YeMianSend527()
+        {
+            SendData("DISP:PAGE MEAS", 50);
+        }
+
+        // "int" or "ext"
+        public void set527ChuFaModle527(string sSource)
+        {
+            SendData("TRIG:SOUR " + sSource.ToUpper(), 50);
+        }
+
+        // "fetch": results on request; "auto": the meter sends each result after its trigger
+        public void set527JieGuoSend527(string sSend)
+        {
+            SendData(sSend == "auto" ? "FETC:AUTO ON" : "FETC:AUTO OFF", 50);
+        }
+
+        public string get527FUNC527()
+        {
+            return SendCommandA("FUNC?", 20).ToUpper();
+        }
+
+        public string get527RRangNo527()
+        {
+            return SendCommandA("RES:RANG?", 20);
+        }
+
+        public string get527VVoltRangNo527()
+        {
+            return SendCommandA("VOLT:RANG?", 20);
+        }
+
+        // The latest reading, "R,V" (one value for a single function), or "error".
+        public string get527Fetc527()
+        {
+            string sValue = SendCommandA("FETC?", 20);
+            foreach (string sField in sValue.Split(','))
+            {
+                if (!double.TryParse(sField, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+                {
+                    return "error";
+                }
+            }
+            return sValue;
+        }
+
+        // Attached to m_port.DataReceived: keeps the line that the meter sent by itself.
+        public void DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            if (m_ReceiveEventFlag)
+            {
+                return;
+            }
+            try
+            {
+                m_sRead = m_port.ReadLine().Trim();
+            }
+            catch (TimeoutException)
+            {
+                m_sRead = "";
+            }
+        }
+    }
+}
