@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ATSCPI;
 using DevComponents.DotNetBar;
 using General.ATINI;
@@ -42,6 +43,53 @@ namespace AT527.Tests
                 form.Close();
             }
             Assert.False(NS_AT527.AT527.g_ComPort.IsOpen());
+        }
+
+        [Fact]
+        public void InitReportsEachOutcome()
+        {
+            ComPort port = new ComPort();
+            Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_OK, port.Init(MeterStandIn.Port, 9600));
+            Assert.Equal("AT527", port.m_sModel);
+            Assert.Equal("1.0.0", port.m_sMeterRev);
+            Assert.Equal("Online", port.mode);
+            Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_CONF, port.Init(MeterStandIn.Port, 0));
+            Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OPEN, port.Init("/dev/ttyUSB_absent", 9600));
+            m_meter.Signal("STOP");
+            try
+            {
+                Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OFFLINE, port.Init(MeterStandIn.Port, 9600));
+            }
+            finally
+            {
+                m_meter.Signal("CONT");
+            }
+            Assert.False(port.IsOpen());
+            Assert.Equal("error", port.get527Fetc527());
+            Assert.Equal("error", port.mode);
+        }
+
+        [Fact]
+        public void SettingDialogStoresPortAndConnects()
+        {
+            string sFile = Path.GetTempFileName();
+            NS_AT527.AT527.g_ConfigFile = new BinFile(sFile);
+            NS_AT527.AT527.g_Config = new Config();
+            NS_AT527.AT527.g_ComPort.Close();
+            using (ComSetForm dialog = new ComSetForm())
+            {
+                dialog.Show();
+                ComboBox[] combos = dialog.Controls.OfType<Bar>().Single().Controls.OfType<ComboBox>().ToArray();
+                Assert.Equal("9600", combos[1].Text);
+                combos[0].SelectedItem = MeterStandIn.Port;
+                combos[1].SelectedItem = "19200";
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
+            Assert.Equal(MeterStandIn.Port, NS_AT527.AT527.g_Config.sComPort);
+            Assert.Equal(19200, ((Config)new BinFile(sFile).Load()).nBaud);
+            Assert.True(NS_AT527.AT527.g_ComPort.IsOpen());
+            Assert.Equal(19200, NS_AT527.AT527.g_ComPort.m_nBaud);
+            NS_AT527.AT527.g_ComPort.Close();
         }
     }
 }

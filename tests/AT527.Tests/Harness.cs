@@ -106,6 +106,12 @@ namespace AT527.Tests
         {
             NS_AT527.AT527.g_Config = new Config { sComPort = sPort, sPath = sLogFolder };
             File.Delete(SettingsFile);
+            return OpenForm();
+        }
+
+        // Starts the program's own form with the settings file as it is.
+        public static NS_AT527.AT527 OpenForm()
+        {
             NS_AT527.AT527 form = new NS_AT527.AT527();
             form.Show();
             Pump(300);
@@ -126,6 +132,12 @@ namespace AT527.Tests
         {
             Find<Button>(form, sButton).PerformClick();
             Pump(100);
+        }
+
+        public static void PressKey(Form form, Keys key)
+        {
+            Message msg = Message.Create(form.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            form.PreProcessMessage(ref msg);
         }
 
         public static void Pump(int nMs)
