@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Threading;
+using General;
 
 namespace ATSCPI
 {
@@ -24,7 +25,7 @@ namespace ATSCPI
         public int m_nBaud = 0;
         public string m_sModel = "";
         public string m_sMeterRev = "";
-        public string mode = "Offline";
+        public string mode = Local.Text("Offline_脱机");
         public string iis = "";
         public bool m_ReceiveEventFlag = true;
         public string m_sRead = "";
@@ -65,12 +66,12 @@ namespace ATSCPI
             if (sIdn.Length < 4)
             {
                 Close();
-                mode = "Offline";
+                mode = Local.Text("Offline_脱机");
                 return eCOM_STATUS.COM_STATUS_ERR_OFFLINE;
             }
             m_sModel = sIdn[1].Trim();
             m_sMeterRev = sIdn[3].Trim();
-            mode = "Online";
+            mode = Local.Text("Online_已联机");
             return eCOM_STATUS.COM_STATUS_OK;
         }
 

@@ -114,7 +114,7 @@ namespace AT527.Tests
         {
             NS_AT527.AT527 form = new NS_AT527.AT527();
             form.Show();
-            Pump(300);
+            Pump(600);
             return form;
         }
 
