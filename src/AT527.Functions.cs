@@ -94,7 +94,7 @@ namespace NS_AT527
         {
             string CurrentD = System.IO.Path.GetDirectoryName(Application.ExecutablePath);
             string ConfigFileName = CurrentD + "\\" + Const.G_SetupFileName;
-            g_ConfigFile = new General.ATINI.BinFile(ConfigFileName);
+            g_ConfigFile = new General.ATINI.BinFile(ConfigFileName, typeof(Config));
             if (!g_ConfigFile.FileExist())
             {
                 g_ConfigFile.Save(g_Config);
@@ -260,7 +260,7 @@ namespace NS_AT527
             {
                 if (g_rblSave[i].Checked)
                 {
-                    l_SaveInFilorInExcel = g_rblSave[i].Text;
+                    l_SaveInFilorInExcel = g_rblSave[i].Name;
                     break;
                 }
             }
@@ -270,7 +270,7 @@ namespace NS_AT527
             {
                 if (g_rblMode[i].Checked)
                 {
-                    l_ModeByKeyorTrigorInterval = g_rblMode[i].Text;
+                    l_ModeByKeyorTrigorInterval = g_rblMode[i].Name;
                     break;
                 }
             }
@@ -306,10 +306,13 @@ namespace NS_AT527
                 int i;
                 FileStream fd = new FileStream("systemset2.smy", FileMode.Open);
                 XmlSerializer xs = new XmlSerializer(typeof(List<SystemFrmViewSet>));
-                fos = (List<SystemFrmViewSet>)xs.Deserialize(fd);
+                using (fd)
+                {
+                    fos = (List<SystemFrmViewSet>)xs.Deserialize(fd);
+                }
                 for (i = 0; i < g_rblSave.Count; i++)
                 {
-                    if (fos[0].SaveInFilorInExcel == g_rblSave[i].Text)
+                    if (fos[0].SaveInFilorInExcel == g_rblSave[i].Name)
                     {
                         g_rblSave[i].Checked = true;
                         break;
@@ -318,7 +321,7 @@ namespace NS_AT527
                 txt_file.Text = fos[0].SaveToWhere;
                 for (i = 0; i < g_rblMode.Count; i++)
                 {
-                    if (fos[0].ModeByKeyorTrigorInterval == g_rblMode[i].Text)
+                    if (fos[0].ModeByKeyorTrigorInterval == g_rblMode[i].Name)
                     {
                         g_rblMode[i].Checked = true;
                         break;
@@ -326,7 +329,6 @@ namespace NS_AT527
                 }
                 txtSec.Text = fos[0].Sec_;
                 txtTimes.Text = fos[0].Times;
-                fd.Close();
             }
         }
         #endregion
@@ -342,8 +344,11 @@ namespace NS_AT527
             else
             {
                 FileStream fd = new FileStream("systemset.ini", FileMode.Open);
-                BinaryFormatter bf = new BinaryFormatter();
-                fosU = (List<SystemPortSet>)bf.Deserialize(fd);
+                BinaryFormatter bf = new BinaryFormatter { Binder = new General.ATINI.TypeBinder(typeof(List<SystemPortSet>), typeof(SystemPortSet)) };
+                using (fd)
+                {
+                    fosU = (List<SystemPortSet>)bf.Deserialize(fd);
+                }
                 if (fosU.Count == 2)
                 {
                     l_g[0] = fosU[1].portname;
@@ -354,7 +359,6 @@ namespace NS_AT527
                     l_g[0] = fosU[0].portname;
                     l_g[1] = fosU[0].portrate;
                 }
-                fd.Close();
                 return l_g;
             }
         }

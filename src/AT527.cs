@@ -286,7 +286,7 @@ namespace NS_AT527
 
         private void timer_interval_Tick(object sender, EventArgs e)
         {
-            if (lblSta.Text.Contains("error"))
+            if (lblSta.Text.ToLower().Contains("error"))
             {
                 timer_interval.Enabled = false;
                 StopLog("");
@@ -294,7 +294,7 @@ namespace NS_AT527
             else
             {
                 string value = g_ComPort.get527Fetc527();
-                if (value == "")
+                if (value == "error")
                 {
                     return;
                 }
@@ -609,7 +609,7 @@ namespace NS_AT527
                 lblSta.Text = "Unconnected Instrument Error)";
             }
 
-            if (lblSta.Text.Contains("error"))
+            if (lblSta.Text.ToLower().Contains("error"))
             {
                 btn_start.Enabled = false;
                 btn_monitor.Enabled = false;
@@ -620,7 +620,7 @@ namespace NS_AT527
                 btn_monitor.Enabled = true;
             }
 
-            if (btn_monitor.Text.ToUpper().Contains(General.Local.Text(this.G_sStartMonitor)))
+            if (btn_monitor.Text.ToUpper().Contains(General.Local.Text(this.G_sStartMonitor).ToUpper()))
             {
                 btn_monitor.BackColor = Color.FromArgb(205, 255, 205);
             }

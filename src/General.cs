@@ -1,5 +1,7 @@
+using System;
 using System.Globalization;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace General
@@ -25,13 +27,39 @@ namespace General
 
 namespace General.ATINI
 {
+    // Lets BinaryFormatter build only the types given, so that a changed file can't make it build others.
+    public class TypeBinder : SerializationBinder
+    {
+        private readonly Type[] m_types;
+
+        public TypeBinder(params Type[] types)
+        {
+            m_types = types;
+        }
+
+        public override Type BindToType(string sAssemblyName, string sTypeName)
+        {
+            foreach (Type type in m_types)
+            {
+                if (type.FullName == sTypeName)
+                {
+                    return type;
+                }
+            }
+            throw new SerializationException("Type not allowed in this file: " + sTypeName);
+        }
+    }
+
+    // A settings file holding one object of the types given.
     public class BinFile
     {
         private readonly string m_sPath;
+        private readonly Type[] m_types;
 
-        public BinFile(string sPath)
+        public BinFile(string sPath, params Type[] types)
         {
             m_sPath = sPath;
+            m_types = types;
         }
 
         public bool FileExist()
@@ -51,7 +79,7 @@ namespace General.ATINI
         {
             using (FileStream fs = new FileStream(m_sPath, FileMode.Open))
             {
-                return new BinaryFormatter().Deserialize(fs);
+                return new BinaryFormatter { Binder = new TypeBinder(m_types) }.Deserialize(fs);
             }
         }
     }

@@ -28,6 +28,7 @@ namespace AT527.Tests
                 Assert.Equal("AT527 Series Datalogger Rev.B2", form.Text);
                 Assert.Equal("Serial Port Not Found!", Harness.StatusItem(form, "lblTip").Text);
                 Assert.Equal("Unconnected Instrument Error)", Harness.StatusItem(form, "lblSta").Text);
+                Assert.False(Harness.Find<Button>(form, "btn_start").Enabled || Harness.Find<Button>(form, "btn_monitor").Enabled);
                 form.Close();
             }
         }
@@ -73,7 +74,7 @@ namespace AT527.Tests
         public void SettingDialogStoresPortAndConnects()
         {
             string sFile = Path.GetTempFileName();
-            NS_AT527.AT527.g_ConfigFile = new BinFile(sFile);
+            NS_AT527.AT527.g_ConfigFile = new BinFile(sFile, typeof(Config));
             NS_AT527.AT527.g_Config = new Config();
             NS_AT527.AT527.g_ComPort.Close();
             using (ComSetForm dialog = new ComSetForm())
@@ -86,7 +87,7 @@ namespace AT527.Tests
                 ((Button)dialog.AcceptButton).PerformClick();
             }
             Assert.Equal(MeterStandIn.Port, NS_AT527.AT527.g_Config.sComPort);
-            Assert.Equal(19200, ((Config)new BinFile(sFile).Load()).nBaud);
+            Assert.Equal(19200, ((Config)new BinFile(sFile, typeof(Config)).Load()).nBaud);
             Assert.True(NS_AT527.AT527.g_ComPort.IsOpen());
             Assert.Equal(19200, NS_AT527.AT527.g_ComPort.m_nBaud);
             NS_AT527.AT527.g_ComPort.Close();

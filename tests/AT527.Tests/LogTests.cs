@@ -53,6 +53,23 @@ namespace AT527.Tests
                 Assert.Equal(3, sLines.Length);
                 AssertReadingsInTurn(sLines, 3);
                 Assert.Equal("LOG NO. 3", Harness.Find<Control>(form, "lblLogNo").Text);
+
+                string sOtherFolder = Harness.NewLogFolder();
+                Harness.Find<TextBox>(form, "txt_file").Text = sOtherFolder;
+                Harness.Find<TextBox>(form, "txtTimes").Text = "100";
+                Harness.Click(form, "btn_start");
+                Assert.True(Harness.PumpUntil(() => Directory.GetFiles(sOtherFolder).Length == 1));
+                m_meter.Signal("STOP");
+                try
+                {
+                    Assert.True(Harness.PumpUntil(() => !IsLogging(form)));
+                }
+                finally
+                {
+                    m_meter.Signal("CONT");
+                }
+                Assert.False(Harness.Find<Button>(form, "btn_start").Enabled);
+                AssertReadingsInTurn(Harness.LogLines(sOtherFolder, ".csv"), 3);
                 form.Close();
             }
         }

@@ -6,6 +6,13 @@ namespace AT527.Tests
     [Collection("meter")]
     public class MonitorTests
     {
+        private readonly MeterStandIn m_meter;
+
+        public MonitorTests(MeterStandIn meter)
+        {
+            m_meter = meter;
+        }
+
         [Fact]
         public void MonitorShowsReadingsWithUnitsUntilStopped()
         {
@@ -31,13 +38,21 @@ namespace AT527.Tests
         }
 
         [Fact]
-        public void MonitorWithoutMeterEndsInItsErrorMessage()
+        public void MonitorEndsInItsErrorMessageWhenMeterStopsAnswering()
         {
-            using (NS_AT527.AT527 form = Harness.StartForm("COM1", Harness.NewLogFolder()))
+            using (NS_AT527.AT527 form = Harness.StartForm(MeterStandIn.Port, Harness.NewLogFolder()))
             using (DialogAnswerer answerer = new DialogAnswerer("OK"))
             {
                 Harness.Click(form, "btn_monitor");
-                Assert.True(Harness.PumpUntil(() => answerer.Texts.Count == 1));
+                m_meter.Signal("STOP");
+                try
+                {
+                    Assert.True(Harness.PumpUntil(() => answerer.Texts.Count == 1));
+                }
+                finally
+                {
+                    m_meter.Signal("CONT");
+                }
                 Assert.Equal("btn_monitor_error", answerer.Texts[0]);
                 Harness.Pump(500);
                 Assert.Single(answerer.Texts);

@@ -1,4 +1,10 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using General.ATINI;
 using NS_AT527;
 using Xunit;
 
@@ -27,6 +33,38 @@ namespace AT527.Tests
                 Assert.Equal("1", Harness.Find<TextBox>(form, "txtSec").Text);
                 Assert.Equal("10", Harness.Find<TextBox>(form, "txtTimes").Text);
                 Assert.Equal(MeterStandIn.Port, NS_AT527.AT527.g_Config.sComPort);
+                form.Close();
+            }
+        }
+
+        private static void WriteBinary(string sFile, object obj)
+        {
+            using (FileStream fs = new FileStream(sFile, FileMode.Create))
+            {
+                new BinaryFormatter().Serialize(fs, obj);
+            }
+        }
+
+        [Fact]
+        public void SettingsFilesBuildOnlyTheirOwnTypes()
+        {
+            string sFile = Path.GetTempFileName();
+            WriteBinary(sFile, new ArrayList { new Config() });
+            Assert.Throws<SerializationException>(() => new BinFile(sFile, typeof(Config)).Load());
+
+            using (NS_AT527.AT527 form = Harness.StartForm("COM1", Harness.NewLogFolder()))
+            {
+                try
+                {
+                    WriteBinary("systemset.ini", new List<SystemPortSet> { new SystemPortSet { portname = "COM7", portrate = "19200" } });
+                    Assert.Equal(new[] { "COM7", "19200" }, form.getPortRateU());
+                    File.Copy(sFile, "systemset.ini", true);
+                    Assert.Throws<SerializationException>(() => form.getPortRateU());
+                }
+                finally
+                {
+                    File.Delete("systemset.ini");
+                }
                 form.Close();
             }
         }
