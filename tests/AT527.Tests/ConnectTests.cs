@@ -56,15 +56,7 @@ namespace AT527.Tests
             Assert.Equal("Online", port.mode);
             Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_CONF, port.Init(MeterStandIn.Port, 0));
             Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OPEN, port.Init("/dev/ttyUSB_absent", 9600));
-            m_meter.Signal("STOP");
-            try
-            {
-                Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OFFLINE, port.Init(MeterStandIn.Port, 9600));
-            }
-            finally
-            {
-                m_meter.Signal("CONT");
-            }
+            m_meter.WhileStopped(() => Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OFFLINE, port.Init(MeterStandIn.Port, 9600)));
             Assert.False(port.IsOpen());
             Assert.Equal("error", port.get527Fetc527());
             Assert.Equal("error", port.mode);

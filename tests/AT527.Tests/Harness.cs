@@ -36,6 +36,20 @@ namespace AT527.Tests
             Process.Start("kill", "-" + sName + " " + m_process.Id).WaitForExit();
         }
 
+        // Runs the action while the meter answers nothing.
+        public void WhileStopped(Action action)
+        {
+            Signal("STOP");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Signal("CONT");
+            }
+        }
+
         public void Dispose()
         {
             Signal("TERM");

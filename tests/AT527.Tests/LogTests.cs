@@ -59,15 +59,7 @@ namespace AT527.Tests
                 Harness.Find<TextBox>(form, "txtTimes").Text = "100";
                 Harness.Click(form, "btn_start");
                 Assert.True(Harness.PumpUntil(() => Directory.GetFiles(sOtherFolder).Length == 1));
-                m_meter.Signal("STOP");
-                try
-                {
-                    Assert.True(Harness.PumpUntil(() => !IsLogging(form)));
-                }
-                finally
-                {
-                    m_meter.Signal("CONT");
-                }
+                m_meter.WhileStopped(() => Assert.True(Harness.PumpUntil(() => !IsLogging(form))));
                 Assert.False(Harness.Find<Button>(form, "btn_start").Enabled);
                 AssertReadingsInTurn(Harness.LogLines(sOtherFolder, ".csv"), 3);
                 form.Close();

@@ -44,15 +44,7 @@ namespace AT527.Tests
             using (DialogAnswerer answerer = new DialogAnswerer("OK"))
             {
                 Harness.Click(form, "btn_monitor");
-                m_meter.Signal("STOP");
-                try
-                {
-                    Assert.True(Harness.PumpUntil(() => answerer.Texts.Count == 1));
-                }
-                finally
-                {
-                    m_meter.Signal("CONT");
-                }
+                m_meter.WhileStopped(() => Assert.True(Harness.PumpUntil(() => answerer.Texts.Count == 1)));
                 Assert.Equal("btn_monitor_error", answerer.Texts[0]);
                 Harness.Pump(500);
                 Assert.Single(answerer.Texts);

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using General.ATINI;
 using NS_AT527;
@@ -37,26 +36,18 @@ namespace AT527.Tests
             }
         }
 
-        private static void WriteBinary(string sFile, object obj)
-        {
-            using (FileStream fs = new FileStream(sFile, FileMode.Create))
-            {
-                new BinaryFormatter().Serialize(fs, obj);
-            }
-        }
-
         [Fact]
         public void SettingsFilesBuildOnlyTheirOwnTypes()
         {
             string sFile = Path.GetTempFileName();
-            WriteBinary(sFile, new ArrayList { new Config() });
+            new BinFile(sFile).Save(new ArrayList { new Config() });
             Assert.Throws<SerializationException>(() => new BinFile(sFile, typeof(Config)).Load());
 
             using (NS_AT527.AT527 form = Harness.StartForm("COM1", Harness.NewLogFolder()))
             {
                 try
                 {
-                    WriteBinary("systemset.ini", new List<SystemPortSet> { new SystemPortSet { portname = "COM7", portrate = "19200" } });
+                    new BinFile("systemset.ini").Save(new List<SystemPortSet> { new SystemPortSet { portname = "COM7", portrate = "19200" } });
                     Assert.Equal(new[] { "COM7", "19200" }, form.getPortRateU());
                     File.Copy(sFile, "systemset.ini", true);
                     Assert.Throws<SerializationException>(() => form.getPortRateU());
