@@ -131,15 +131,15 @@ namespace NS_AT527
                 return;
             }
 
-            g_ComPort.iis = g_ComPort.SendCommandA("syst:term?", 50);
+            g_ComPort.m_sTerminator = g_ComPort.SendCommandA("syst:term?", 50);
 
             btn_start.Text = "RUN!";
             btn_stop.BackColor = Color.OrangeRed;
             Thread.Sleep(20);
-            g_ComPort.set527YeMianSend527();
+            g_ComPort.SetMeasurePage();
             Kill();
             Thread.Sleep(100);
-            func = g_ComPort.get527FUNC527();
+            func = g_ComPort.GetFunction();
             Thread.Sleep(100);
             btn_monitor.Text = General.Local.Text(this.G_sStartMonitor);
             rbInCsvFile.Enabled = false;
@@ -154,7 +154,7 @@ namespace NS_AT527
             txtTimes.Enabled = false;
             g_bStart = true;
             timer1.Enabled = false;
-            g_ComPort.set527ChuFaModle527("ext");
+            g_ComPort.SetTriggerSource("ext");
             Thread.Sleep(40);
             g_nCount = 0;
             for (int j = 0; j < g_rblMode.Count; j++)
@@ -185,11 +185,11 @@ namespace NS_AT527
                         case 3:
                             g_ComPort.m_ReceiveEventFlag = true;
                             Thread.Sleep(50);
-                            g_ComPort.set527ChuFaModle527("int");
+                            g_ComPort.SetTriggerSource("int");
                             Thread.Sleep(50);
-                            g_ComPort.set527JieGuoSend527("fetch");
+                            g_ComPort.SetResultSend("fetch");
                             Thread.Sleep(50);
-                            g_ComPort.get527Fetc527();
+                            g_ComPort.Fetch();
                             rbInterval.Enabled = true;
                             rbHandler.Enabled = false;
                             rbEnter.Enabled = false;
@@ -198,9 +198,9 @@ namespace NS_AT527
                             break;
                         case 2:
                             Application.DoEvents();
-                            g_ComPort.set527ChuFaModle527("ext");
+                            g_ComPort.SetTriggerSource("ext");
                             Thread.Sleep(200);
-                            g_ComPort.set527JieGuoSend527("auto");
+                            g_ComPort.SetResultSend("auto");
                             if (vip == 0)
                             {
                                 g_ComPort.m_port.DataReceived += new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
@@ -218,9 +218,9 @@ namespace NS_AT527
                             Application.DoEvents();
                             g_ComPort.m_ReceiveEventFlag = true;
                             Thread.Sleep(50);
-                            g_ComPort.set527ChuFaModle527("int");
+                            g_ComPort.SetTriggerSource("int");
                             Thread.Sleep(50);
-                            g_ComPort.set527JieGuoSend527("fetch");
+                            g_ComPort.SetResultSend("fetch");
                             rbInterval.Enabled = false;
                             rbHandler.Enabled = false;
                             rbEnter.Enabled = true;
@@ -230,9 +230,9 @@ namespace NS_AT527
                             Application.DoEvents();
                             g_ComPort.m_ReceiveEventFlag = true;
                             Thread.Sleep(50);
-                            g_ComPort.set527ChuFaModle527("int");
+                            g_ComPort.SetTriggerSource("int");
                             Thread.Sleep(50);
-                            g_ComPort.set527JieGuoSend527("fetch");
+                            g_ComPort.SetResultSend("fetch");
                             rbInterval.Enabled = false;
                             rbHandler.Enabled = false;
                             rbEnter.Enabled = false;
@@ -267,7 +267,7 @@ namespace NS_AT527
                     SetForegroundWindow(Handle3);
                     if (r == System.Windows.Forms.DialogResult.Yes)
                     {
-                        g_ComPort.set527ChuFaModle527("ext");
+                        g_ComPort.SetTriggerSource("ext");
                         StopLog("");
                         if (rbInExcelFile.Checked)
                         {
@@ -293,7 +293,7 @@ namespace NS_AT527
             }
             else
             {
-                string value = g_ComPort.get527Fetc527();
+                string value = g_ComPort.Fetch();
                 if (value == "error")
                 {
                     return;
@@ -301,9 +301,9 @@ namespace NS_AT527
                 if (Convert.ToInt32(txtTimes.Text.Trim()) < g_nCount + 1)
                 {
                     Thread.Sleep(50);
-                    g_ComPort.set527ChuFaModle527("int");
+                    g_ComPort.SetTriggerSource("int");
                     Thread.Sleep(50);
-                    g_ComPort.set527JieGuoSend527("fetch");
+                    g_ComPort.SetResultSend("fetch");
                     StopLog("");
                     timer_interval.Enabled = false;
                     StopLog("");
@@ -516,7 +516,7 @@ namespace NS_AT527
                         {
                             this.TopMost = true;
                             btn_start.Text = "RUN!";
-                            string value = g_ComPort.get527Fetc527();
+                            string value = g_ComPort.Fetch();
                             if (value == "error")
                             {
                                 break;
@@ -540,21 +540,21 @@ namespace NS_AT527
 
             if (btn_monitor.Text == General.Local.Text(this.G_sStartMonitor))
             {
-                g_ComPort.iis = g_ComPort.SendCommandA("syst:term?", 70);
+                g_ComPort.m_sTerminator = g_ComPort.SendCommandA("syst:term?", 70);
 
                 g_nCount = 0;
                 timer_interval.Enabled = false;
                 btn_start.Text = General.Local.Text(G_sStartLog);
                 Thread.Sleep(20);
-                g_ComPort.set527ChuFaModle527("int");
+                g_ComPort.SetTriggerSource("int");
                 Thread.Sleep(20);
-                g_ComPort.set527JieGuoSend527("fetch");
+                g_ComPort.SetResultSend("fetch");
                 Thread.Sleep(20);
-                R_RNAG = g_ComPort.get527RRangNo527();
+                R_RNAG = g_ComPort.GetResistanceRange();
                 Thread.Sleep(20);
-                V_RANG = g_ComPort.get527VVoltRangNo527();
+                V_RANG = g_ComPort.GetVoltageRange();
                 Thread.Sleep(20);
-                func = g_ComPort.get527FUNC527();
+                func = g_ComPort.GetFunction();
                 g_ComPort.m_ReceiveEventFlag = true;
                 timer1.Enabled = true;
                 if (rbInExcelFile.Checked)
@@ -574,7 +574,7 @@ namespace NS_AT527
             else if (btn_monitor.Text == General.Local.Text(this.G_sStopMonitor))
             {
                 Thread.Sleep(20);
-                g_ComPort.set527ChuFaModle527("ext");
+                g_ComPort.SetTriggerSource("ext");
                 btn_monitor.Enabled = false;
                 timer1.Enabled = false;
                 btn_monitor.Text = General.Local.Text(this.G_sStartMonitor);
@@ -585,7 +585,7 @@ namespace NS_AT527
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string value = g_ComPort.get527Fetc527();
+            string value = g_ComPort.Fetch();
 
             if (value == "error")
             {
@@ -603,7 +603,7 @@ namespace NS_AT527
             {
                 lblTip.Text = " COM Port： " + g_ComPort.m_sPort + "   baud rate： " + g_ComPort.m_nBaud.ToString();
             }
-            lblSta.Text = g_ComPort.mode;
+            lblSta.Text = g_ComPort.m_sStatus;
             if (!g_ComPort.IsOpen())
             {
                 lblSta.Text = "Unconnected Instrument Error)";
@@ -732,9 +732,9 @@ namespace NS_AT527
                 g_ComPort.SendData("func RV", 200);
                 g_ComPort.SendData("sample:rate slow", 200);
                 Thread.Sleep(50);
-                g_ComPort.set527ChuFaModle527("int");
+                g_ComPort.SetTriggerSource("int");
                 Thread.Sleep(50);
-                g_ComPort.set527JieGuoSend527("fetch");
+                g_ComPort.SetResultSend("fetch");
                 g_ComPort.Close();
             }
             this.Close();
@@ -770,9 +770,9 @@ namespace NS_AT527
             btn_stop.BackColor = Color.Green;
             btn_start.Text = General.Local.Text(this.G_sStartLog);
             Thread.Sleep(50);
-            g_ComPort.set527ChuFaModle527("int");
+            g_ComPort.SetTriggerSource("int");
             Thread.Sleep(50);
-            g_ComPort.set527JieGuoSend527("fetch");
+            g_ComPort.SetResultSend("fetch");
         }
 
         private void settingToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -846,7 +846,7 @@ namespace NS_AT527
                 {
                     this.TopMost = true;
                     btn_start.Text = "RUN!";
-                    string value = g_ComPort.get527Fetc527();
+                    string value = g_ComPort.Fetch();
                     if (value == "error")
                     {
                         return;
@@ -876,9 +876,9 @@ namespace NS_AT527
                 g_ComPort.SendData("func RV", 200);
                 g_ComPort.SendData("sample:rate slow", 200);
                 Thread.Sleep(50);
-                g_ComPort.set527ChuFaModle527("int");
+                g_ComPort.SetTriggerSource("int");
                 Thread.Sleep(50);
-                g_ComPort.set527JieGuoSend527("fetch");
+                g_ComPort.SetResultSend("fetch");
                 g_ComPort.Close();
             }
             g_Config.sPath = txt_file.Text;

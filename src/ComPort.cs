@@ -25,8 +25,8 @@ namespace ATSCPI
         public int m_nBaud = 0;
         public string m_sModel = "";
         public string m_sMeterRev = "";
-        public string mode = Local.Text("Offline_脱机");
-        public string iis = "";
+        public string m_sStatus = Local.Text("Offline_脱机");
+        public string m_sTerminator = "";
         public bool m_ReceiveEventFlag = true;
         public string m_sRead = "";
 
@@ -66,12 +66,12 @@ namespace ATSCPI
             if (sIdn.Length < 4)
             {
                 Close();
-                mode = Local.Text("Offline_脱机");
+                m_sStatus = Local.Text("Offline_脱机");
                 return eCOM_STATUS.COM_STATUS_ERR_OFFLINE;
             }
             m_sModel = sIdn[1].Trim();
             m_sMeterRev = sIdn[3].Trim();
-            mode = Local.Text("Online_已联机");
+            m_sStatus = Local.Text("Online_已联机");
             return eCOM_STATUS.COM_STATUS_OK;
         }
 
@@ -97,7 +97,7 @@ namespace ATSCPI
             }
             catch (Exception ex) when (ex is InvalidOperationException || ex is IOException || ex is TimeoutException)
             {
-                mode = "error";
+                m_sStatus = "error";
             }
         }
 
@@ -112,45 +112,45 @@ namespace ATSCPI
             }
             catch (Exception ex) when (ex is InvalidOperationException || ex is IOException || ex is TimeoutException)
             {
-                mode = "error";
+                m_sStatus = "error";
                 return "error";
             }
         }
 
-        public void set527YeMianSend527()
+        public void SetMeasurePage()
         {
             SendData("DISP:PAGE MEAS", 50);
         }
 
         // "int" or "ext"
-        public void set527ChuFaModle527(string sSource)
+        public void SetTriggerSource(string sSource)
         {
             SendData("TRIG:SOUR " + sSource.ToUpper(), 50);
         }
 
         // "fetch": results on request; "auto": the meter sends each result after its trigger
-        public void set527JieGuoSend527(string sSend)
+        public void SetResultSend(string sSend)
         {
             SendData(sSend == "auto" ? "FETC:AUTO ON" : "FETC:AUTO OFF", 50);
         }
 
-        public string get527FUNC527()
+        public string GetFunction()
         {
             return SendCommandA("FUNC?", 20).ToUpper();
         }
 
-        public string get527RRangNo527()
+        public string GetResistanceRange()
         {
             return SendCommandA("RES:RANG?", 20);
         }
 
-        public string get527VVoltRangNo527()
+        public string GetVoltageRange()
         {
             return SendCommandA("VOLT:RANG?", 20);
         }
 
         // The latest reading, "R,V" (one value for a single function), or "error".
-        public string get527Fetc527()
+        public string Fetch()
         {
             string sValue = SendCommandA("FETC?", 20);
             foreach (string sField in sValue.Split(','))

@@ -53,13 +53,13 @@ namespace AT527.Tests
             Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_OK, port.Init(MeterStandIn.Port, 9600));
             Assert.Equal("AT527", port.m_sModel);
             Assert.Equal("1.0.0", port.m_sMeterRev);
-            Assert.Equal("Online", port.mode);
+            Assert.Equal("Online", port.m_sStatus);
             Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_CONF, port.Init(MeterStandIn.Port, 0));
             Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OPEN, port.Init("/dev/ttyUSB_absent", 9600));
             m_meter.WhileStopped(() => Assert.Equal(ComPort.eCOM_STATUS.COM_STATUS_ERR_OFFLINE, port.Init(MeterStandIn.Port, 9600)));
             Assert.False(port.IsOpen());
-            Assert.Equal("error", port.get527Fetc527());
-            Assert.Equal("error", port.mode);
+            Assert.Equal("error", port.Fetch());
+            Assert.Equal("error", port.m_sStatus);
         }
 
         [Fact]
