@@ -135,7 +135,7 @@ namespace NS_AT527
             g_rblMode = new List<RadioButton> { rbScanner, rbEnter, rbHandler, rbInterval };
             g_rblSave = new List<RadioButton> { rbInCsvFile, rbInExcelFile };
             txt_file.Text = g_Config.sPath;
-            Handle1 = this.Handle;
+            g_hMainWindow = this.Handle;
             g_rblSave[g_Config.nSave].Checked = true;
             g_rblMode[g_Config.nMode].Checked = true;
             txtSec.Text = g_Config.fSecond.ToString();

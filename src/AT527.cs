@@ -56,7 +56,7 @@ namespace NS_AT527
 
         public bool g_bStart { get; set; }
 
-        public static string R_RNAG { get; set; }
+        public static string R_RANG { get; set; }
         public static string V_RANG { get; set; }
         public static string func { get; set; }
         public int maxall { get; set; }
@@ -81,9 +81,9 @@ namespace NS_AT527
         public bool flue = false;
         public bool Kissme = true;
         public bool flower = false;
-        public bool peanut = false;
+        public bool g_bAskingStop = false;
         public string VersionExcel = ".xls";
-        public int vip = 0;
+        public int g_nDataReceivedHooked = 0;
         public readonly string G_sStartMonitor = "START\nMonitor_开始\n测量";
         public readonly string G_sStopMonitor = "STOP\nMonitor_停止\n测量";
         public readonly string G_sStartLog = "START\nLOG_开始\n记录";
@@ -201,10 +201,10 @@ namespace NS_AT527
                             g_ComPort.SetTriggerSource("ext");
                             Thread.Sleep(200);
                             g_ComPort.SetResultSend("auto");
-                            if (vip == 0)
+                            if (g_nDataReceivedHooked == 0)
                             {
                                 g_ComPort.m_port.DataReceived += new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
-                                vip = 1;
+                                g_nDataReceivedHooked = 1;
                             }
                             rbInterval.Enabled = false;
                             rbHandler.Enabled = true;
@@ -253,18 +253,18 @@ namespace NS_AT527
 
         }
 
-        private void Colosexls()
+        private void ConfirmStopLog()
         {
             timer4.Enabled = false;
             if (btn_start.Text.Contains("RUN"))
             {
-                if (!peanut)
+                if (!g_bAskingStop)
                 {
-                    peanut = true;
+                    g_bAskingStop = true;
                     DialogResult r = MessageBox.Show("Do you decide to stop？", "STOP",
                                    MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    Handle3 = GetForegroundWindow();
-                    SetForegroundWindow(Handle3);
+                    g_hForeground = GetForegroundWindow();
+                    SetForegroundWindow(g_hForeground);
                     if (r == System.Windows.Forms.DialogResult.Yes)
                     {
                         g_ComPort.SetTriggerSource("ext");
@@ -273,11 +273,11 @@ namespace NS_AT527
                         {
                             g_excel.CloseApp(g_sExcelPath);
                         }
-                        peanut = false;
+                        g_bAskingStop = false;
                     }
                     else
                     {
-                        peanut = false;
+                        g_bAskingStop = false;
                         timer4.Enabled = true;
                     }
                 }
@@ -508,7 +508,7 @@ namespace NS_AT527
                 switch (keyData)
                 {
                     case Keys.Escape:
-                        Colosexls();
+                        ConfirmStopLog();
                         break;
                     case Keys.Return:
                     case Keys.Space:
@@ -523,16 +523,16 @@ namespace NS_AT527
                             }
                             OpenExcel(value, "");
                         }
-                        SetForegroundWindow(this.Handle1);
+                        SetForegroundWindow(this.g_hMainWindow);
                         break;
                 }
             }
             return false;
         }
 
-        public IntPtr Handle1;
+        public IntPtr g_hMainWindow;
         public IntPtr Handle2;
-        public IntPtr Handle3;
+        public IntPtr g_hForeground;
         public IntPtr Handle4;
 
         private void btn_monitor_Click(object sender, EventArgs e)
@@ -550,7 +550,7 @@ namespace NS_AT527
                 Thread.Sleep(20);
                 g_ComPort.SetResultSend("fetch");
                 Thread.Sleep(20);
-                R_RNAG = g_ComPort.GetResistanceRange();
+                R_RANG = g_ComPort.GetResistanceRange();
                 Thread.Sleep(20);
                 V_RANG = g_ComPort.GetVoltageRange();
                 Thread.Sleep(20);
@@ -561,10 +561,10 @@ namespace NS_AT527
                 {
                     g_excel.CloseApp(g_sExcelPath);
                 }
-                if (vip == 1)
+                if (g_nDataReceivedHooked == 1)
                 {
                     g_ComPort.m_port.DataReceived -= new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
-                    vip = 0;
+                    g_nDataReceivedHooked = 0;
                 }
                 labelX3.Enabled = false;
                 labelX4.Enabled = false;
@@ -665,9 +665,9 @@ namespace NS_AT527
             {
                 return;
             }
-            string nnn = g_ComPort.m_sRead.Split(',')[0] + "," + g_ComPort.m_sRead.Split(',')[1];
+            string value = g_ComPort.m_sRead.Split(',')[0] + "," + g_ComPort.m_sRead.Split(',')[1];
             btn_start.Text = "RUN!";
-            OpenExcel(nnn, "");
+            OpenExcel(value, "");
             g_ComPort.m_sRead = "";
         }
 
@@ -722,10 +722,10 @@ namespace NS_AT527
             {
                 g_excel.CloseApp(g_sExcelPath);
             }
-            if (vip == 1)
+            if (g_nDataReceivedHooked == 1)
             {
                 g_ComPort.m_port.DataReceived -= new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
-                vip = 0;
+                g_nDataReceivedHooked = 0;
             }
             if (g_ComPort.IsOpen())
             {
@@ -762,10 +762,10 @@ namespace NS_AT527
             {
                 g_excel.CloseApp(g_sExcelPath);
             }
-            if (vip == 1)
+            if (g_nDataReceivedHooked == 1)
             {
                 g_ComPort.m_port.DataReceived -= new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
-                vip = 0;
+                g_nDataReceivedHooked = 0;
             }
             btn_stop.BackColor = Color.Green;
             btn_start.Text = General.Local.Text(this.G_sStartLog);
@@ -854,7 +854,7 @@ namespace NS_AT527
                     OpenExcel(value, txtCode.Text);
                     txtCode.Text = "";
                 }
-                SetForegroundWindow(this.Handle1);
+                SetForegroundWindow(this.g_hMainWindow);
             }
         }
 
@@ -866,10 +866,10 @@ namespace NS_AT527
             {
                 g_excel.CloseApp(g_sExcelPath);
             }
-            if (vip == 1)
+            if (g_nDataReceivedHooked == 1)
             {
                 g_ComPort.m_port.DataReceived -= new SerialDataReceivedEventHandler(g_ComPort.DataReceived);
-                vip = 0;
+                g_nDataReceivedHooked = 0;
             }
             if (g_ComPort.IsOpen())
             {
