@@ -248,8 +248,8 @@ namespace NS_AT527
         public void Localizable()
         {
         }
-        #region 保存端口设置
-        public void setPortRate()
+        #region 保存界面设置
+        public void setFrmViewSet()
         {
             if (fos.Count != 0)
             {
@@ -295,8 +295,8 @@ namespace NS_AT527
         }
         #endregion
 
-        #region 读取端口设置
-        public void getPortRate()
+        #region 读取界面设置
+        public void getFrmViewSet()
         {
             if (!File.Exists("systemset2.smy"))
             {
@@ -334,12 +334,12 @@ namespace NS_AT527
         #endregion
         public string[] getPortRateU()
         {
-            string[] l_g = new string[2];
+            string[] l_PortRate = new string[2];
             if (!File.Exists("systemset.ini"))
             {
-                l_g[0] = "COM1";
-                l_g[1] = "9600";
-                return l_g;
+                l_PortRate[0] = "COM1";
+                l_PortRate[1] = "9600";
+                return l_PortRate;
             }
             else
             {
@@ -351,15 +351,15 @@ namespace NS_AT527
                 }
                 if (fosU.Count == 2)
                 {
-                    l_g[0] = fosU[1].portname;
-                    l_g[1] = fosU[1].portrate;
+                    l_PortRate[0] = fosU[1].portname;
+                    l_PortRate[1] = fosU[1].portrate;
                 }
                 else
                 {
-                    l_g[0] = fosU[0].portname;
-                    l_g[1] = fosU[0].portrate;
+                    l_PortRate[0] = fosU[0].portname;
+                    l_PortRate[1] = fosU[0].portrate;
                 }
-                return l_g;
+                return l_PortRate;
             }
         }
 
@@ -373,12 +373,10 @@ namespace NS_AT527
             return g.IsMatch(input);
         }
 
-        public bool IsNumberInt1(string input)
+        public bool IsNumber(string input)
         {
-            bool b_a = false;
             Regex g = new Regex(@"^(\-|\+)?\d+(\.\d+)?$");
-            b_a = g.IsMatch(input);
-            return b_a;
+            return g.IsMatch(input);
         }
 
         /// <summary>

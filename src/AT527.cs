@@ -108,7 +108,7 @@ namespace NS_AT527
             }
             timer4.Enabled = false;
 
-            if (!this.IsNumberInt1(txtSec.Text.Trim()))
+            if (!this.IsNumber(txtSec.Text.Trim()))
             {
                 MessageBox.Show("The cycle input is incorrect!");
                 txtSec.Text = "0.5";
@@ -694,7 +694,7 @@ namespace NS_AT527
 
         private void exitToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            setPortRate();
+            setFrmViewSet();
             this.Close();
         }
 
@@ -705,7 +705,7 @@ namespace NS_AT527
 
         private void exitToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            setPortRate();
+            setFrmViewSet();
             this.Close();
         }
 
@@ -716,7 +716,7 @@ namespace NS_AT527
 
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            setPortRate();
+            setFrmViewSet();
             StopLog("");
             if (rbInExcelFile.Checked)
             {

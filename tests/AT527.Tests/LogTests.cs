@@ -140,8 +140,8 @@ namespace AT527.Tests
             NS_AT527.AT527 form = Harness.StartForm(MeterStandIn.Port, Harness.NewLogFolder());
             Assert.True(form.IsNumberInt("12") && form.IsNumberInt("0100"));
             Assert.False(form.IsNumberInt("0") || form.IsNumberInt("-3") || form.IsNumberInt("1.5") || form.IsNumberInt(""));
-            Assert.True(form.IsNumberInt1("0.5") && form.IsNumberInt1("-2") && form.IsNumberInt1("+3.25"));
-            Assert.False(form.IsNumberInt1("abc") || form.IsNumberInt1("1.") || form.IsNumberInt1(""));
+            Assert.True(form.IsNumber("0.5") && form.IsNumber("-2") && form.IsNumber("+3.25"));
+            Assert.False(form.IsNumber("abc") || form.IsNumber("1.") || form.IsNumber(""));
 
             TextBox txtSec = Harness.Find<TextBox>(form, "txtSec");
             TextBox txtTimes = Harness.Find<TextBox>(form, "txtTimes");
