@@ -49,14 +49,13 @@ namespace ExcelClass
             Save();
         }
 
-        // Saves the workbook at sPath and lets it go; nothing to do when it was never opened.
+        // Lets the workbook at sPath go (OpenExcel has saved each row); nothing to do when it was never opened.
         public void CloseApp(string sPath)
         {
             if (m_book == null || m_sPath != sPath)
             {
                 return;
             }
-            Save();
             m_book.Close();
             m_book = null;
             m_sPath = null;
